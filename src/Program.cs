@@ -26,7 +26,7 @@ namespace Updater
                     `\___/'(_)`\____)`\__)(_) (_)`\__,_)`\___/'   (____/'(_) (_)(_)      
             ");
             Thread.Sleep(1000);
-            string sUrl = "https://files.example/app_v2/master/";
+            string sUrl = args.Length > 0 ? args[0] : "https://files.example/app_v2/master/";
             Console.WriteLine("Bat dau thuc hien tai file tu: " + sUrl);
             Console.WriteLine("-------------------------------");
             string[] sFilenameArray = new string[]
