@@ -4,7 +4,7 @@ cd "$(dirname "$0")/.." && www=$PWD/stubs/www exe=$PWD/src/bin/Release/net48/Upd
 dotnet build src -c Release -nologo -v q >/dev/null || exit 1
 stubs/serve.sh $port >/dev/null 2>&1 & srv=$! tmp=$(mktemp -d)
 trap 'kill $srv; rm -rf "$tmp"' EXIT
-until (exec 3<>/dev/tcp/127.0.0.1/$port) 2>/dev/null; do sleep 0.2; done
+until (exec 3<>/dev/tcp/127.0.0.1/$port) 2>/dev/null; do kill -0 $srv || exit 1; sleep 0.2; done
 
 updater() { out=$(MONO_IOMAP=all mono "$exe" http://127.0.0.1:$port/ </dev/null); }
 served() { for f in "$www"/*; do cmp -s "$f" "${f##*/}" || return 1; done; }
