@@ -1,9 +1,9 @@
 #!/bin/bash
 # Builds Updater and runs the real Updater.exe under mono against the stub update server, each test in a fresh folder.
 cd "$(dirname "$0")/.." && www=$PWD/stubs/www exe=$PWD/src/bin/Release/net48/Updater.exe port=8765
-dotnet build src -c Release -nologo -v q >/dev/null || exit 1
+dotnet build src -c Release -nologo -v q || exit 1
 stubs/serve.sh $port >/dev/null 2>&1 & srv=$! tmp=$(mktemp -d)
-trap 'kill $srv; rm -rf "$tmp"' EXIT
+trap 'kill $srv; mv "$tmp"/*.dll "$www" 2>/dev/null; rm -rf "$tmp"' EXIT
 until (exec 3<>/dev/tcp/127.0.0.1/$port) 2>/dev/null; do kill -0 $srv || exit 1; sleep 0.2; done
 
 updater() { out=$(MONO_IOMAP=all mono "$exe" http://127.0.0.1:$port/ </dev/null); }
